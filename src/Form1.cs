@@ -30,7 +30,8 @@ namespace EOMP_SET
             Zones2Policy1004.Checked=0==Convert.ToInt32(Zones2Policy("1004"));
             Zones2Policy1001.Checked=0==Convert.ToInt32(Zones2Policy("1001"));
             Zones2Policy1200.Checked=0==Convert.ToInt32(Zones2Policy("1200"));
-            RunInvalidSignatures.Checked=Convert.ToBoolean(Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\Download", true).GetValue("RunInvalidSignatures"));
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\Download", true))
+                RunInvalidSignatures.Checked=Convert.ToBoolean(key?.GetValue("RunInvalidSignatures"));
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -75,8 +76,8 @@ namespace EOMP_SET
             Zones2Policy("1001", 0, RegistryValueKind.DWord);
             Zones2Policy("1200", 0, RegistryValueKind.DWord);
             //高级设置
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\Download", true);
-            key.SetValue("RunInvalidSignatures", 1, RegistryValueKind.DWord);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\Download"))
+                key.SetValue("RunInvalidSignatures", 1, RegistryValueKind.DWord);
             Refresh_Click(sender,e);
             MessageBox.Show("完成IE受信任站点-ActiveX控件设置。");
         }
@@ -87,12 +88,12 @@ namespace EOMP_SET
 
 
         static void RegistryCurrentUser(string key, string name, object value, RegistryValueKind valueKind=RegistryValueKind.DWord) {
-            RegistryKey k = Registry.CurrentUser.OpenSubKey(key, true);
-            k.SetValue(name, value, valueKind);
+            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(key, true))
+                k.SetValue(name, value, valueKind);
         }
         static object RegistryCurrentUser(string key, string name) {
-            RegistryKey k = Registry.CurrentUser.OpenSubKey(key, true);
-            return k.GetValue(name);
+            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(key, true))
+                return k.GetValue(name);
         }
 
         static object Zones2Policy(string name)
@@ -144,8 +145,8 @@ namespace EOMP_SET
         private void RunInvalidSignatures_CheckedChanged(object sender, EventArgs e)
         {
             //高级设置
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\Download", true);
-            key.SetValue("RunInvalidSignatures", this.RunInvalidSignatures.Checked, RegistryValueKind.DWord);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\Download"))
+                key.SetValue("RunInvalidSignatures", this.RunInvalidSignatures.Checked, RegistryValueKind.DWord);
         }
 
     private void IETempClear_Click(object sender, EventArgs e)

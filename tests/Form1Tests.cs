@@ -28,7 +28,7 @@ public class Form1Tests : IDisposable
         RegistryKey zone = Registry.CurrentUser.OpenSubKey(Zones2, true);
         foreach (var v in new[] { ("Flags", 71), ("1001", 1), ("1004", 3), ("1200", 0), ("1201", 3), ("1405", 0), ("2201", 3) })
             zone.SetValue(v.Item1, v.Item2, RegistryValueKind.DWord);
-        Registry.CurrentUser.OpenSubKey(Download, true).DeleteValue("RunInvalidSignatures", false);
+        Registry.CurrentUser.CreateSubKey(Download).DeleteValue("RunInvalidSignatures", false);
         Registry.CurrentUser.DeleteSubKeyTree(ZoneMap, false);
         Registry.CurrentUser.DeleteSubKeyTree(ListKey, false);
     }
@@ -98,6 +98,19 @@ public class Form1Tests : IDisposable
         Assert.True(Control<CheckBox>("Zones2Policy1200").Checked);
         Assert.False(Control<CheckBox>("Zones2Policy1004").Checked);
         Assert.False(Control<CheckBox>("RunInvalidSignatures").Checked);
+    }
+
+    [Fact]
+    public void StartAndSetWithoutDownloadKey()
+    {
+        Registry.CurrentUser.DeleteSubKeyTree(Download);
+        Open();
+        Assert.False(Control<CheckBox>("RunInvalidSignatures").Checked);
+        Control<CheckBox>("RunInvalidSignatures").Checked = true;
+        Assert.Equal(1, Value(Download, "RunInvalidSignatures"));
+        Registry.CurrentUser.DeleteSubKeyTree(Download);
+        Click("SetAll");
+        Assert.Equal(1, Value(Download, "RunInvalidSignatures"));
     }
 
     [Fact]
