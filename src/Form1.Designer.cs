@@ -4,7 +4,7 @@ namespace EOMP_SET
     {
         private System.Windows.Forms.TextBox urlhost;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button CompatibilityView;
         private System.Windows.Forms.CheckBox RunInvalidSignatures;
         private System.Windows.Forms.CheckBox FlagsZones2https;
         private System.Windows.Forms.GroupBox groupBox2;
@@ -47,7 +47,7 @@ namespace EOMP_SET
         {
             this.urlhost = new System.Windows.Forms.TextBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.button2 = new System.Windows.Forms.Button();
+            this.CompatibilityView = new System.Windows.Forms.Button();
             this.FlagsZones2https = new System.Windows.Forms.CheckBox();
             this.RunInvalidSignatures = new System.Windows.Forms.CheckBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
@@ -75,7 +75,7 @@ namespace EOMP_SET
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.button2);
+            this.groupBox1.Controls.Add(this.CompatibilityView);
             this.groupBox1.Controls.Add(this.FlagsZones2https);
             this.groupBox1.Controls.Add(this.urlhost);
             this.groupBox1.ForeColor = System.Drawing.Color.Fuchsia;
@@ -86,16 +86,16 @@ namespace EOMP_SET
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "EOMP受信任的站点(必须以http://或https://开头)";
             // 
-            // button2
+            // CompatibilityView
             // 
-            this.button2.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.button2.Location = new System.Drawing.Point(286, 16);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(108, 23);
-            this.button2.TabIndex = 2;
-            this.button2.Text = "兼容性视图设置";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.CompatibilityView.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.CompatibilityView.Location = new System.Drawing.Point(286, 16);
+            this.CompatibilityView.Name = "CompatibilityView";
+            this.CompatibilityView.Size = new System.Drawing.Size(108, 23);
+            this.CompatibilityView.TabIndex = 2;
+            this.CompatibilityView.Text = "兼容性视图设置";
+            this.CompatibilityView.UseVisualStyleBackColor = true;
+            this.CompatibilityView.Click += new System.EventHandler(this.CompatibilityView_Click);
             // 
             // FlagsZones2https
             // 

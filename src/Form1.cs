@@ -34,7 +34,7 @@ namespace EOMP_SET
                 RunInvalidSignatures.Checked=Convert.ToBoolean(key?.GetValue("RunInvalidSignatures"));
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void CompatibilityView_Click(object sender, EventArgs e)
         {
             string url = urlhost.Text;
             string host = url;

@@ -188,7 +188,7 @@ public class Form1Tests : IDisposable
     public void CompatibilityViewAddsHost()
     {
         Open();
-        Click("button2", "https://eomp.example.com");
+        Click("CompatibilityView", "https://eomp.example.com");
         Assert.Equal(new[] { "完成IE兼容性视图设置" }, messages);
         byte[] list = (byte[])Value(ListKey, "UserFilter");
         Assert.EndsWith("eomp.example.com", Encoding.Unicode.GetString(list, 42, list.Length - 42));
