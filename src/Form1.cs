@@ -151,7 +151,7 @@ namespace EOMP_SET
 
     private void IETempClear_Click(object sender, EventArgs e)
     {
-        ShellExecute(new IntPtr(0), "open", "rundll32.exe", " InetCpl.cpl,ClearMyTracksByProcess 8", "", 5);
+        ShellExecute(IntPtr.Zero, "open", "rundll32.exe", " InetCpl.cpl,ClearMyTracksByProcess 8", "", 5);
     }
 
     private void SetupActiveX_Click(object sender, EventArgs e)
